@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class L4LevelComplete : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	}
+	
+	/// <summary>
+	/// Any collider entering this trigger completes the level.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		L4GuiCountdown.LevelCompleted();
+	}
+}

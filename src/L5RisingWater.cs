@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises the water by one unit every three seconds of scaled time.
+/// </summary>
+public class L5RisingWater : MonoBehaviour {
+
+	static float fWaterLevel;
+
+	// Reset the water level
+	static bool bReset;
+
+	void Start () {
+		fWaterLevel = this.gameObject.transform.position.y;
+		bReset = false;
+	}
+	
+	void Update () {
+		if (bReset)
+		{
+			// The reset puts the water at the world origin rather than back at its start height.
+			fWaterLevel = 0;
+			GameObject.Find("Water").transform.position = new Vector3(0, fWaterLevel, 0);
+			bReset = false;
+		}
+
+		GameObject.Find("Water").transform.Translate(new Vector3(0, Time.deltaTime/3, 0));
+	}
+
+	public static void Reset()
+	{
+		bReset = true;
+	}
+}

@@ -1,0 +1,110 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns a screen's lights green while something is on its button and red when it leaves.
+/// </summary>
+public class TriggerMonitor : MonoBehaviour {
+
+	public string sMonitorName;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter (Collider other)
+	{
+	    gameObject.audio.Play();
+	    
+	    string sLightGuts = string.Empty;
+	    string sPointLights = string.Empty;
+		
+		
+	    // The button is identified by its object name, so renaming it in the scene stops it from
+	    // working.
+	    if( gameObject.name == "RightComputerControlButton" )
+	    {
+		    sLightGuts = "RScreenSpotlight";
+		    sPointLights = "RScreenPointlight";
+	    }
+	    else if( gameObject.name == "LeftComputerControlButton" )
+	    {
+		    sLightGuts = "LScreenSpotlight";
+		    sPointLights = "LScreenPointlight";
+	    }
+	    else
+	    {
+		    Debug.LogError("UNKNOWN SPOTLIGHT TRIGGER");
+		    return;
+	    }
+	    
+	    // Only the point light is checked for null; a missing spotlight throws on the next lines.
+	    GameObject lightGuts = GameObject.Find( sLightGuts );
+        GameObject pointLight = GameObject.Find( sPointLights );
+		
+        if( pointLight == null )
+        {
+            Debug.Log("NULL POINT LIGHT FOR: "+sPointLights);
+        }
+		
+	    // GuiCountdown wins the level when both spotlights are green.
+	    lightGuts.light.color = Color.green;
+	    pointLight.light.color = Color.green;
+	}
+	
+	
+	void OnTriggerExit (Collider other)
+	{
+		string sLightGuts = string.Empty;
+		string sPointLights = string.Empty;
+		
+		
+		if( gameObject.name == "RightComputerControlButton" )
+		{
+			sLightGuts = "RScreenSpotlight";
+			sPointLights = "RScreenPointlight";
+		}
+		else if( gameObject.name == "LeftComputerControlButton" )
+		{
+			sLightGuts = "LScreenSpotlight";
+			sPointLights = "LScreenPointlight";
+		}
+		else
+		{
+			Debug.LogError("UNKNOWN SPOTLIGHT TRIGGER");
+			return;
+		}
+		
+		GameObject lightGuts = GameObject.Find( sLightGuts );
+        GameObject pointLight = GameObject.Find(sPointLights);
+		
+		lightGuts.light.color = Color.red;
+        pointLight.light.color = Color.red;
+	}
+	
+	/// <summary>
+	/// Sets all four screen lights back to red.
+	/// </summary>
+	void Reset()
+	{
+		GameObject spotlight;
+
+		spotlight = GameObject.Find("RScreenSpotlight");
+		spotlight.light.color = Color.red;
+		
+		spotlight = GameObject.Find("LScreenSpotlight");
+		spotlight.light.color = Color.red;
+		
+		spotlight = GameObject.Find("RScreenPointlight");
+		spotlight.light.color = Color.red;
+		
+		spotlight = GameObject.Find("LScreenPointlight");
+		spotlight.light.color = Color.red;
+	}
+	
+}
