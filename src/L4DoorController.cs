@@ -49,39 +49,39 @@ public class L4DoorController : MonoBehaviour
 			bReset = false;
 		}
 
-		// The target height is recomputed every frame from the flags; with three buttons held it
-		// is 2 - 3*0.66666, about 0.0.
+		// The target height is recomputed every frame from the flags; with all six active it is
+		// 2 - 6*0.33333, about 0.0.
 		float fClosedHeight = 2.0f;
 		float fOpenHeight = 0.0f;
 		
 		if (bWhiteButtonOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 		
 		if (bBlueButtonOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 		
 		if (bRedButtonOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 		
 		if (bWhiteHallOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 		
 		if (bBlueHallOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 		
 		if (bRedHallOn)
 		{
-			fOpenHeight += 0.66666f;
+			fOpenHeight += 0.33333f;
 		}
 			
 		// A 0.1 dead band stops the door hunting around its target; it moves at a third of a unit

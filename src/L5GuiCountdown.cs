@@ -76,6 +76,7 @@ public class L5GuiCountdown : MonoBehaviour
 			L5SwitchTrigger.Reset();
 			L5RisingWater.Reset();
 			L5DoorController.Reset();
+			L5ExitTrigger.Reset();
 			L5ScreenFade.StartFadeOut();
 			// This must come after ResetPosition but on the same frame, because the recorder's
 			// lists are still full until its next Update.

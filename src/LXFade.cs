@@ -20,6 +20,8 @@ public class LXFade : MonoBehaviour
 		fAlpha = 1.0f;
 		bFadeIn = true;
 		bFadeOut = false;
+		// A level's menu leaves the global time scale at 0.
+		Time.timeScale = 1.0f;
 	}
 	
 	// Update is called once per frame

@@ -15,4 +15,18 @@ static class Play
 		foreach (string sCommand in aCommands)
 			Assert.True(Host.Execute(sCommand), sCommand);
 	}
+
+	/// <summary>
+	/// Starts the game and goes to level iLevel as the player would: past the splash and the intro
+	/// to scene 2, then through the pause menu.
+	/// </summary>
+	public static void Level(int iLevel)
+	{
+		Host.Start();
+		Do("key Escape", "key Escape");
+		if (iLevel != 2)
+			Do("key Escape", "click Level " + iLevel);
+		Do("run 0.1");
+		Assert.Equal(iLevel, Application.loadedLevel);
+	}
 }
