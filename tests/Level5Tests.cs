@@ -1,18 +1,109 @@
+using System;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Scene 5, the flood level.
+/// </summary>
 public class Level5Tests
 {
-	[Fact]
-	public void ExpiryClosesAnOpenExit()
+	public Level5Tests()
 	{
 		Play.Level(5);
-		Play.Do("enter TriggerA PlayerController", "enter TriggerB PlayerController", "enter TriggerC PlayerController", "run 8");
-		Assert.InRange(GameObject.Find("Hinge").transform.eulerAngles.y, 114.0f, 115.0f);
-		Play.Do("run 23");
-		Assert.Equal(0.0f, GameObject.Find("Hinge").transform.eulerAngles.y);
+		// The switch panels' states are static and outlive a load: start each test with them off.
+		L5SwitchTrigger.Reset();
+		Play.Do("run 0.1");
+	}
+
+	[Fact]
+	public void SwitchPanelsCycleAndAllThreeGreenOpenTheExitToThePlayerOnly()
+	{
+		Play.Do("enter PlayerController Exit", "enter TriggerA PlayerController", "run 0.1");
+		Assert.StartsWith("Time Until Room Flooded", Play.Text("Countdown"));
+		Assert.Equal(Color.green, GameObject.Find("DisplayA").renderer.material.color);
+		Assert.Equal(Color.green, GameObject.Find("DLightA").light.color);
+		Assert.Equal(Color.green, GameObject.Find("DoorLightA").renderer.material.color);
+		Assert.Equal(Color.green, GameObject.Find("DoorPointLightA").light.color);
+		Play.AssertAt("LeverA", 4.0f, 7.3f, -11.95f);
+
+		// A second entry while on or cooling down is ignored.
+		Play.Do("enter TriggerA PlayerController", "run 3");
+		Assert.Equal(Color.yellow, GameObject.Find("DisplayA").renderer.material.color);
+		Assert.Equal(Color.yellow, GameObject.Find("DLightA").light.color);
+		Assert.Equal(Color.red, GameObject.Find("DoorLightA").renderer.material.color);
+		Assert.InRange(Play.At("LeverA").position.y, 7.2f, 7.3f);
+		Play.Do("enter TriggerA PlayerController", "run 3");
+		Assert.Equal(Color.red, GameObject.Find("DisplayA").renderer.material.color);
+		Assert.Equal(Color.red, GameObject.Find("DLightA").light.color);
+		Play.AssertAt("LeverA", 4.0f, 6.8f, -11.95f);
+
+		Play.Do("enter TriggerA PlayerController", "enter TriggerB BluePlayerECHO", "enter TriggerC RedPlayerECHO", "run 6");
+		Assert.Equal(114.0f, Play.At("Hinge").eulerAngles.y, 0);
+		Play.Do("enter BluePlayerECHO Exit", "run 0.1");
+		Assert.StartsWith("Time Until Room Flooded", Play.Text("Countdown"));
+		Play.Do("enter PlayerController Exit", "run 0.1");
+		Assert.Equal("Room escaped.", Play.Text("Countdown"));
+		Assert.Contains("Restart", Engine.drawn);
+		Play.Do("click Restart", "run 0.1");
+		Assert.Equal(5, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void WaterRisesAndTheActiveLiftsTerminalCarriesItsBodyUp()
+	{
+		Play.Do("enter RedPlayerECHO Term2Trigger", "run 3");
+		Assert.InRange(Play.At("Water").position.y, 1.0f, 1.15f);
+		Assert.Null(Play.At("RedPlayerECHO").parent);
+		Assert.False(GameObject.Find("Term2Trigger").audio.isPlaying);
+
+		Play.Do("enter PlayerController Term1Trigger", "run 1");
+		Play.AssertAt("LiftA", 0.0f, 0.0f, -5.0f);
+		Assert.Equal("LiftA", Play.At("PlayerController").parent.name);
+		Assert.True(GameObject.Find("Term1Trigger").audio.isPlaying);
+		Play.Do("run 4.5");
+		Play.AssertAt("LiftA", 0.0f, 6.0f, -5.0f);
+		Play.AssertAt("PlayerController", 0.0f, 7.0f, 0.0f);
+		Play.Do("exit PlayerController LiftTop", "run 0.1");
+		Assert.Null(Play.At("PlayerController").parent);
+		Play.AssertAt("PlayerController", 0.0f, 7.0f, 0.0f);
+
+		Play.Do("enter PlayerController ToggleTerminal");
+		Assert.Equal("LiftRed", GameObject.Find("Monitor1").renderer.material.GetTexture("_MainTex").name);
+		Assert.Equal("LiftGreen", GameObject.Find("Monitor2").renderer.material.GetTexture("_MainTex").name);
+		Play.AssertAt("ActiveTerminalLight", 0.0f, 5.75f, 0.0f);
+		Play.Do("enter BluePlayerECHO Term1Trigger", "enter RedPlayerECHO Term2Trigger", "run 5.5");
+		Assert.Null(Play.At("BluePlayerECHO").parent);
+		Assert.Equal("LiftB", Play.At("RedPlayerECHO").parent.name);
+		Play.AssertAt("LiftB", -5.0f, 6.0f, 5.0f);
+		Play.AssertAt("LiftC", 5.0f, 6.0f, 5.0f);
+	}
+
+	[Fact]
+	public void ExpiryPutsLiftsSwitchesWaterDoorLightsAndTheExitBack()
+	{
+		Play.Do("enter TriggerA PlayerController", "enter TriggerB PlayerController", "enter TriggerC PlayerController", "enter PlayerController ToggleTerminal", "enter PlayerController Term2Trigger", "run 8");
+		Assert.Equal(114.0f, Play.At("Hinge").eulerAngles.y, 0);
+		Play.AssertAt("LiftB", -5.0f, 6.0f, 5.0f);
+		Play.Do("run 19", "enter TriggerA PlayerController");
+		Play.Expire();
+		Play.Do("run 0.1");
+		Assert.Equal(0.0f, Play.At("Hinge").eulerAngles.y);
+		Play.AssertAt("LiftB", -5.0f, 0.0f, 5.0f);
+		Play.AssertAt("LiftC", 5.0f, 0.0f, 5.0f);
+		Assert.Equal("LiftGreen", GameObject.Find("Monitor1").renderer.material.GetTexture("_MainTex").name);
+		Assert.Equal(Color.red, GameObject.Find("DisplayA").renderer.material.color);
+		Assert.Equal(Color.red, GameObject.Find("DoorLightA").renderer.material.color);
+		Play.AssertAt("LeverA", 4.0f, 6.8f, -11.95f);
+		Assert.InRange(Play.At("Water").position.y, 0.0f, 0.05f);
+
 		Play.Do("enter PlayerController Exit", "run 2");
-		Assert.Equal(0.0f, GameObject.Find("Hinge").transform.eulerAngles.y);
-		Assert.StartsWith("Time Until Room Flooded", GameObject.Find("Countdown").guiText.text);
+		Assert.Equal(0.0f, Play.At("Hinge").eulerAngles.y);
+		Assert.StartsWith("Time Until Room Flooded", Play.Text("Countdown"));
+	}
+
+	[Fact]
+	public void ADoorLightOtherThanABOrCThrows()
+	{
+		Assert.Throws<ArgumentOutOfRangeException>(() => L5DoorController.TurnOn("D"));
 	}
 }
