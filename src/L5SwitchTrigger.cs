@@ -38,6 +38,9 @@ public class L5SwitchTrigger : MonoBehaviour {
 		DelayRemainingA = MaxDelay;
 		DelayRemainingB = MaxDelay;
 		DelayRemainingC = MaxDelay;
+		oStateA = SwitchState.SWITCH_OFF;
+		oStateB = SwitchState.SWITCH_OFF;
+		oStateC = SwitchState.SWITCH_OFF;
 	}
 	
 	void Update () {

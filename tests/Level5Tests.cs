@@ -10,9 +10,6 @@ public class Level5Tests
 	public Level5Tests()
 	{
 		Play.Level(5);
-		// The switch panels' states are static and outlive a load: start each test with them off.
-		L5SwitchTrigger.Reset();
-		Play.Do("run 0.1");
 	}
 
 	[Fact]
@@ -46,6 +43,23 @@ public class Level5Tests
 		Assert.Contains("Restart", Engine.drawn);
 		Play.Do("click Restart", "run 0.1");
 		Assert.Equal(5, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void ARestartedLevelStartsWithThePanelsOffAndTheLeversAtRest()
+	{
+		Play.Do("enter TriggerA PlayerController", "enter TriggerB BluePlayerECHO", "enter TriggerC RedPlayerECHO", "run 0.2");
+		Play.Do("enter PlayerController Exit", "run 0.1");
+		Assert.Equal("Room escaped.", Play.Text("Countdown"));
+		Play.Do("click Restart", "run 7.5");
+		foreach (string sPanel in new[] { "A", "B", "C" })
+		{
+			Assert.Equal(6.8f, Play.At("Lever" + sPanel).position.y, 0.01f);
+			Assert.Equal(Color.red, GameObject.Find("Display" + sPanel).renderer.material.color);
+		}
+		Play.Do("enter TriggerA PlayerController", "run 0.1");
+		Play.AssertAt("LeverA", 4.0f, 7.3f, -11.95f);
+		Assert.Equal(Color.green, GameObject.Find("DisplayA").renderer.material.color);
 	}
 
 	[Fact]
