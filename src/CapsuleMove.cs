@@ -55,11 +55,11 @@ public class CapsuleMove : MonoBehaviour
 				
 				// Finds the first i where the time has not yet passed marker i+1 and shows sample
 				// i. With markers 0.1, 0.2, 0.3 and a time of 0.15, sample 0 is shown. After the
-				// last marker nothing matches, so the ghost stays on its last pose.
-				for( int i = 0; i < lReplayTimeMarker.Count - 1; ++i )
+				// last marker the last sample is shown, so the ghost stays on its last pose.
+				for( int i = 0; i < lReplayTimeMarker.Count; ++i )
 				{
 					//seek through time markers until we find at what point we are in the recording
-					if( fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
+					if( i < lReplayTimeMarker.Count - 1 && fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
 					{
 						continue;	
 					}

@@ -53,12 +53,12 @@ public class L2CapsuleMove : MonoBehaviour
 			{
 				fTimeElapsed += Time.deltaTime;
 				
-				// Shows sample i for the first marker i+1 not yet passed; if no marker matches,
-				// the ghost keeps its previous pose.
-				for( int i = 0; i < lReplayTimeMarker.Count - 1; ++i )
+				// Shows sample i for the first marker i+1 not yet passed; past the last marker the
+				// ghost keeps the last sample.
+				for( int i = 0; i < lReplayTimeMarker.Count; ++i )
 				{
 					//seek through time markers until we find at what point we are in the recording
-					if( fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
+					if( i < lReplayTimeMarker.Count - 1 && fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
 					{
 						continue;	
 					}

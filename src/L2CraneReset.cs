@@ -8,6 +8,9 @@ public class L2CraneReset : MonoBehaviour
 	static Vector3 v3StartLocation;
 	static Quaternion qStartOrientation;
 	static bool bReset;
+	// Found at the start, while still active: Find skips inactive objects.
+	private GameObject goLClawRelease;
+	private GameObject goRClawRelease;
 	
 	// Use this for initialization
 	void Start () 
@@ -15,6 +18,8 @@ public class L2CraneReset : MonoBehaviour
 		bReset = false;
 		v3StartLocation = transform.position;
 		qStartOrientation = transform.rotation;
+		goLClawRelease = GameObject.Find("LClawRelease");
+		goRClawRelease = GameObject.Find("RClawRelease");
 	}
 	
 	// Update is called once per frame
@@ -31,8 +36,8 @@ public class L2CraneReset : MonoBehaviour
 			transform.rotation = qStartOrientation;
 			
 			//Lock crate in
-			GameObject.Find("LClawRelease").SetActive(true);
-			GameObject.Find("RClawRelease").SetActive(true);
+			goLClawRelease.SetActive(true);
+			goRClawRelease.SetActive(true);
 			
 			bReset = false;
 		}

@@ -86,7 +86,7 @@ public class L2GuiCountdown : MonoBehaviour
 				L2CapsuleMove.SetRecording(L2CharacterRecorder.GetPositions(), L2CharacterRecorder.GetRotations(), L2CharacterRecorder.GetTimes());
 				TimerReset();
 				
-				GameObject.Find("Ball").transform.rotation = new Quaternion(0,0,0,0);
+				GameObject.Find("Ball").transform.rotation = Quaternion.identity;
 				GameObject.Find("Ball").transform.position = new Vector3(-2, 22.09046f, -5.854707f);
 				GameObject.Find("Ball").rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			}

@@ -3,6 +3,8 @@ using UnityEngine;
 public class L2MoveCrane : MonoBehaviour 
 {
 	private static bool bCraneMoving;
+	// How many bodies are on the pad.
+	private int iOnPad;
 	
 	// Use this for initialization
 	void Start () 
@@ -34,13 +36,15 @@ public class L2MoveCrane : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		iOnPad++;
 		bCraneMoving = true;
 		audio.Play();
 	}
 	
 	void OnTriggerExit(Collider other)
 	{
-		bCraneMoving = false;
+		iOnPad--;
+		bCraneMoving = iOnPad > 0;
 		audio.Play();
 	}
 }

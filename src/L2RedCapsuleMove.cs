@@ -49,11 +49,12 @@ public class L2RedCapsuleMove : MonoBehaviour
 				
 				int i=0;
 				// Finds the first sample whose next time marker is still ahead of the playback
-				// clock. Past the last marker no sample matches and the ghost stays on its final
-				// pose.
-				while(i < lReplayTimeMarker.Count-1)
+				// clock. Past the last marker the last sample is shown and the ghost stays on its
+				// final pose.
+				while(i < lReplayTimeMarker.Count)
 				{
-					if ((fTimeElapsed < lReplayTimeMarker[i])
+					if ((i == lReplayTimeMarker.Count-1)
+						|| (fTimeElapsed < lReplayTimeMarker[i])
 						|| (fTimeElapsed < lReplayTimeMarker[i+1]))
 					{
 						transform.position = lReplayPositions[i];

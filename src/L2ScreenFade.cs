@@ -23,8 +23,8 @@ public class L2ScreenFade : MonoBehaviour
 	{
 		if (bFadeOut)
 		{
-			// Alpha rises by one per second, so a fade from clear takes one second.
-			fAlpha += Time.deltaTime;
+			// Alpha rises by one per second, paused or not, so a fade from clear takes one second.
+			fAlpha += Time.unscaledDeltaTime;
 			
 			if (fAlpha >= 1.0f)
 			{

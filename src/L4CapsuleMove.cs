@@ -49,9 +49,10 @@ public class L4CapsuleMove : MonoBehaviour
 				int i=0;
 				// Plays the first sample whose next time marker lies ahead of the clock; after the
 				// last marker the ghost holds its final pose.
-				while(i < lReplayTimeMarker.Count-1)
+				while(i < lReplayTimeMarker.Count)
 				{
-					if ((fTimeElapsed < lReplayTimeMarker[i])
+					if ((i == lReplayTimeMarker.Count-1)
+						|| (fTimeElapsed < lReplayTimeMarker[i])
 						|| (fTimeElapsed < lReplayTimeMarker[i+1]))
 					{
 						transform.position = lReplayPositions[i];

@@ -29,6 +29,11 @@ public class L4DoorController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
+		// The script sits on all six buttons and hall triggers; only the white button's copy moves
+		// the shared door, so it moves once a frame.
+		if (gameObject.name != "WhiteButton")
+			return;
+
 		GameObject door = GameObject.Find("Door");
 		
 		if (bReset)

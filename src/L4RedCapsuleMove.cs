@@ -50,9 +50,10 @@ public class L4RedCapsuleMove : MonoBehaviour
 				int i=0;
 				// Plays the sample whose next marker lies ahead of the clock; past the end the
 				// final pose holds.
-				while(i < lReplayTimeMarker.Count-1)
+				while(i < lReplayTimeMarker.Count)
 				{
-					if ((fTimeElapsed < lReplayTimeMarker[i])
+					if ((i == lReplayTimeMarker.Count-1)
+						|| (fTimeElapsed < lReplayTimeMarker[i])
 						|| (fTimeElapsed < lReplayTimeMarker[i+1]))
 					{
 						transform.position = lReplayPositions[i];

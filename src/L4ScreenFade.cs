@@ -27,8 +27,8 @@ public class L4ScreenFade : MonoBehaviour {
 		// Check if the fade should be active.
 		if (bFadeOut)
 		{
-			// Increase alpha.
-			fAlpha += Time.deltaTime;
+			// Increase alpha, on unscaled time so that it also runs while paused.
+			fAlpha += Time.unscaledDeltaTime;
 			
 			// termination condition.
 			if ( fAlpha >= 1.0f)

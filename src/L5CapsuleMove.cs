@@ -45,15 +45,14 @@ public class L5CapsuleMove : MonoBehaviour {
 				// Calculate elapsed time.
 				fTimeElapsed += Time.deltaTime;
 
-				// When elapsed time passes the last marker, no sample matches and the capsule
-				// stays at its second-to-last pose. A recording with fewer than two samples never
-				// moves it.
-				for (int i = 0; i < lReplayTimeMarker.Count - 1; ++i)
+				// When elapsed time passes the last marker, the last sample is shown and the
+				// capsule stays at its last pose.
+				for (int i = 0; i < lReplayTimeMarker.Count; ++i)
 				{
 					// Skips every sample whose next time marker has already passed, so sample i is
 					// the one whose interval contains the elapsed time. Example: markers 0.02,
 					// 0.04, 0.06 and elapsed 0.05 stops at i = 1.
-					if (fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i + 1])
+					if (i < lReplayTimeMarker.Count - 1 && fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i + 1])
 					{
 						continue;
 					}

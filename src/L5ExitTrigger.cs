@@ -17,7 +17,7 @@ public class L5ExitTrigger : MonoBehaviour {
 	void Update () {
 		if (bReset)
 		{
-			GameObject.Find("Hinge").transform.rotation = new Quaternion(0,0,0,0);
+			GameObject.Find("Hinge").transform.rotation = Quaternion.identity;
 			bReset = false;
 			bExitActive = false;
 		}

@@ -46,11 +46,11 @@ public class L5RedCapsuleMove : MonoBehaviour {
 				// Calculate elapsed time.
 				fTimeElapsed += Time.deltaTime;
 				
-				for (int i = 0; i < lReplayTimeMarker.Count - 1; ++i)
+				for (int i = 0; i < lReplayTimeMarker.Count; ++i)
 				{
 					// Sample i is the one whose interval holds the elapsed time. After the last
-					// marker, the ghost holds its second-to-last pose.
-					if (fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i + 1])
+					// marker, the ghost holds its last pose.
+					if (i < lReplayTimeMarker.Count - 1 && fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i + 1])
 					{
 						continue;
 					}

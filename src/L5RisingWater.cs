@@ -18,9 +18,9 @@ public class L5RisingWater : MonoBehaviour {
 	void Update () {
 		if (bReset)
 		{
-			// The reset puts the water at the world origin rather than back at its start height.
-			fWaterLevel = 0;
-			GameObject.Find("Water").transform.position = new Vector3(0, fWaterLevel, 0);
+			// The reset puts the water back at its start height.
+			Vector3 vWater = GameObject.Find("Water").transform.position;
+			GameObject.Find("Water").transform.position = new Vector3(vWater.x, fWaterLevel, vWater.z);
 			bReset = false;
 		}
 

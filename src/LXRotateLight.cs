@@ -26,8 +26,8 @@ public class LXRotateLight : MonoBehaviour
 			// Stops rotating at 35 degrees; fEndXRot is only used to set the speed.
 			if( this.gameObject.transform.rotation.eulerAngles.x > 35.0f )
 			{
-				// (50 - 36) gives 14 degrees per second.
-				this.gameObject.transform.Rotate( new Vector3(Time.deltaTime * (this.fStartXRot - this.fEndXRot), 0.0f, 0.0f) );
+				// (36 - 50) turns it down 14 degrees per second, towards the end angle.
+				this.gameObject.transform.Rotate( new Vector3(Time.deltaTime * (this.fEndXRot - this.fStartXRot), 0.0f, 0.0f) );
 			}
 			else
 			{

@@ -53,10 +53,10 @@ public class RedCapsuleMove : MonoBehaviour {
 				
 				// Shows the first sample whose next marker has not yet been passed; after the last
 				// marker the ghost keeps its last pose.
-				for( int i = 0; i < lReplayTimeMarker.Count - 1; ++i )
+				for( int i = 0; i < lReplayTimeMarker.Count; ++i )
 				{
 					//seek through time markers until we find at what point we are in the recording
-					if( fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
+					if( i < lReplayTimeMarker.Count - 1 && fTimeElapsed >= lReplayTimeMarker[i] && fTimeElapsed >= lReplayTimeMarker[i+1] )
 					{
 						continue;	
 					}

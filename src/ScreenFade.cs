@@ -20,10 +20,10 @@ public class ScreenFade : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The fade-out ignores pause, so it still runs while the menu is open.
+		// The fade-out ignores pause and runs on unscaled time, so it still runs while the menu is open.
 		if( bFadeOut )
 		{
-			fAlpha += Time.deltaTime;
+			fAlpha += Time.unscaledDeltaTime;
 			
 			if( fAlpha >= 1.0f )
 			{

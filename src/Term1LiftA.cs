@@ -32,6 +32,11 @@ public class Term1LiftA : MonoBehaviour {
 	}
 	
 	void Update () {
+		// The script sits on both terminal triggers; only Term1Trigger's copy runs the shared
+		// delays and lifts, so they advance once a frame.
+		if (this.gameObject.name != "Term1Trigger")
+			return;
+
 		if (bReset)
 		{
 			bAMoving = false;

@@ -1,10 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Opens the door while something is inside the trigger and closes it when that thing leaves.
+/// Opens the door while something is inside the trigger and closes it when the last thing leaves.
 /// </summary>
 public class TriggerDoor : MonoBehaviour 
 {
+	// How many bodies are inside the trigger.
+	private int iInside;
+	
 	// Use this for initialization
 	void Start () {
 	
@@ -17,13 +20,16 @@ public class TriggerDoor : MonoBehaviour
 	
 	void OnTriggerEnter (Collider other)
 	{
+        iInside++;
         DoorController.Open();
         gameObject.audio.Play();
 	}
 	
 	void OnTriggerExit (Collider other)
 	{
-        DoorController.Close();
+        iInside--;
+        if (iInside == 0)
+            DoorController.Close();
         gameObject.audio.Play();
 	}
 }

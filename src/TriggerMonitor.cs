@@ -6,6 +6,8 @@ using UnityEngine;
 public class TriggerMonitor : MonoBehaviour {
 
 	public string sMonitorName;
+	// How many bodies are on the button.
+	private int iOccupants;
 	
 	// Use this for initialization
 	void Start () {
@@ -19,6 +21,7 @@ public class TriggerMonitor : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other)
 	{
+	    iOccupants++;
 	    gameObject.audio.Play();
 	    
 	    string sLightGuts = string.Empty;
@@ -60,6 +63,11 @@ public class TriggerMonitor : MonoBehaviour {
 	
 	void OnTriggerExit (Collider other)
 	{
+		// The lights stay green while another body is still on the button.
+		iOccupants--;
+		if( iOccupants > 0 )
+			return;
+		
 		string sLightGuts = string.Empty;
 		string sPointLights = string.Empty;
 		

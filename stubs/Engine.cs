@@ -80,6 +80,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void RunFrame(float seconds)
 		{
+			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			List<MonoBehaviour> lScripts = new List<MonoBehaviour>();
 			foreach (GameObject oObject in lObjects)
@@ -154,6 +155,11 @@ namespace UnityEngine
 		/// The frame's seconds times timeScale, fixed at the frame's start.
 		/// </summary>
 		public static float deltaTime { get; internal set; }
+
+		/// <summary>
+		/// The frame's seconds, whatever timeScale is.
+		/// </summary>
+		public static float unscaledDeltaTime { get; internal set; }
 
 		/// <summary>
 		/// Global; keeps its value across scene loads.

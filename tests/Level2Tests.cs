@@ -16,7 +16,7 @@ public class Level2Tests
 		Play.Do("exit PlayerController DoorTrigger", "run 2.2");
 		Play.AssertAt("Door", 0.0f, 1.0f, 5.0f);
 
-		Play.Do("enter PlayerController RightComputerControlButton", "run 0.1");
+		Play.Do("enter PlayerController RightComputerControlButton", "enter RedPlayerECHO RightComputerControlButton", "exit RedPlayerECHO RightComputerControlButton", "run 0.1");
 		Assert.Equal(Color.green, GameObject.Find("RScreenSpotlight").light.color);
 		Assert.Equal(Color.green, GameObject.Find("RScreenPointlight").light.color);
 		Assert.Equal(Color.red, GameObject.Find("LScreenSpotlight").light.color);

@@ -10,10 +10,13 @@ public class Level3Tests
 	public void EachButtonAndHallTriggerLowersTheDoorASixthOfItsTravelUntilTheReset()
 	{
 		Play.Level(3);
-		Play.Do("enter WhiteButton PlayerController", "enter BlueButton BluePlayerECHO", "enter RedButton RedPlayerECHO", "run 2");
+		Play.Do("enter WhiteButton PlayerController", "enter BlueButton BluePlayerECHO", "enter RedButton RedPlayerECHO", "run 1");
+		// A third of a unit a second, however many triggers hold the script.
+		Play.AssertAt("Door", 0.0f, 1.67f, 10.0f);
+		Play.Do("run 2");
 		Assert.InRange(Play.At("Door").position.y, 0.85f, 1.15f);
 		Assert.True(GameObject.Find("WhiteButton").audio.isPlaying);
-		Play.Do("enter WhiteHallTrigger PlayerController", "enter BlueHallTrigger BluePlayerECHO", "enter RedHallTrigger RedPlayerECHO", "run 2");
+		Play.Do("enter WhiteHallTrigger PlayerController", "enter BlueHallTrigger BluePlayerECHO", "enter RedHallTrigger RedPlayerECHO", "run 3.5");
 		Assert.InRange(Play.At("Door").position.y, -0.15f, 0.15f);
 		Assert.Equal(Color.green, GameObject.Find("WhiteHallLight").light.color);
 		Assert.Equal(Color.green, GameObject.Find("BlueHallLight").light.color);

@@ -11,13 +11,17 @@ public class Level4Tests
 	{
 		Play.Level(4);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, GameObject.Find("Ball").rigidbody.constraints);
-		Play.Do("enter PlayerController ClawButton", "enter PlayerController CraneTrigger", "move Crate 5 0.5 5", "run 1");
+		GameObject oLeftRelease = GameObject.Find("LClawRelease");
+		GameObject oRightRelease = GameObject.Find("RClawRelease");
+		Play.Do("enter PlayerController ClawButton", "enter PlayerController CraneTrigger", "enter BluePlayerECHO CraneTrigger", "exit BluePlayerECHO CraneTrigger", "move Crate 5 0.5 5", "run 1");
 		Assert.InRange(Play.At("LeftClaw").eulerAngles.z, 45.0f, 46.0f);
 		Assert.InRange(Play.At("RightClaw").eulerAngles.z, 314.0f, 315.0f);
 		Assert.Equal(RigidbodyConstraints.FreezePositionZ, GameObject.Find("Ball").rigidbody.constraints);
 		Assert.True(GameObject.Find("CraneTrigger").audio.isPlaying);
 
 		Play.Do("run 27.5", "exit PlayerController CraneTrigger");
+		oLeftRelease.SetActive(false);
+		oRightRelease.SetActive(false);
 		Play.AssertAt("Crane", -2.0f, 24.0f, 8.0f);
 		Play.AssertAt("Ball", -2.0f, 22.09046f, 8.0f);
 		Assert.InRange(GameObject.Find("FireLight").light.intensity, 7.55f, 7.7f);
@@ -25,6 +29,7 @@ public class Level4Tests
 		Play.Expire();
 		Play.Do("run 0.1");
 		Play.AssertAt("Crane", -2.0f, 24.0f, -5.854707f);
+		Assert.True(oLeftRelease.activeSelf && oRightRelease.activeSelf);
 		Play.AssertAt("Ball", -2.0f, 22.09046f, -5.854707f);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, GameObject.Find("Ball").rigidbody.constraints);
 		Play.AssertAt("Crate", 3.0f, 0.5f, 0.0f);

@@ -74,7 +74,10 @@ public class Level5Tests
 		Play.AssertAt("LiftA", 0.0f, 0.0f, -5.0f);
 		Assert.Equal("LiftA", Play.At("PlayerController").parent.name);
 		Assert.True(GameObject.Find("Term1Trigger").audio.isPlaying);
-		Play.Do("run 4.5");
+		// A 4 second delay, then a unit a second.
+		Play.Do("run 6");
+		Play.AssertAt("LiftA", 0.0f, 3.0f, -5.0f);
+		Play.Do("run 3.5");
 		Play.AssertAt("LiftA", 0.0f, 6.0f, -5.0f);
 		Play.AssertAt("PlayerController", 0.0f, 7.0f, 0.0f);
 		Play.Do("exit PlayerController LiftTop", "run 0.1");
@@ -85,7 +88,7 @@ public class Level5Tests
 		Assert.Equal("LiftRed", GameObject.Find("Monitor1").renderer.material.GetTexture("_MainTex").name);
 		Assert.Equal("LiftGreen", GameObject.Find("Monitor2").renderer.material.GetTexture("_MainTex").name);
 		Play.AssertAt("ActiveTerminalLight", 0.0f, 5.75f, 0.0f);
-		Play.Do("enter BluePlayerECHO Term1Trigger", "enter RedPlayerECHO Term2Trigger", "run 5.5");
+		Play.Do("enter BluePlayerECHO Term1Trigger", "enter RedPlayerECHO Term2Trigger", "run 10.5");
 		Assert.Null(Play.At("BluePlayerECHO").parent);
 		Assert.Equal("LiftB", Play.At("RedPlayerECHO").parent.name);
 		Play.AssertAt("LiftB", -5.0f, 6.0f, 5.0f);
@@ -95,10 +98,12 @@ public class Level5Tests
 	[Fact]
 	public void ExpiryPutsLiftsSwitchesWaterDoorLightsAndTheExitBack()
 	{
-		Play.Do("enter TriggerA PlayerController", "enter TriggerB PlayerController", "enter TriggerC PlayerController", "enter PlayerController ToggleTerminal", "enter PlayerController Term2Trigger", "run 8");
+		// A scene whose water starts lower and away from the origin.
+		Play.Do("key Escape", "click Level 5", "move Water 2 -3 1", "run 0.1");
+		Play.Do("enter TriggerA PlayerController", "enter TriggerB PlayerController", "enter TriggerC PlayerController", "enter PlayerController ToggleTerminal", "enter PlayerController Term2Trigger", "run 10.5");
 		Assert.Equal(114.0f, Play.At("Hinge").eulerAngles.y, 0);
 		Play.AssertAt("LiftB", -5.0f, 6.0f, 5.0f);
-		Play.Do("run 19", "enter TriggerA PlayerController");
+		Play.Do("run 16.5", "enter TriggerA PlayerController");
 		Play.Expire();
 		Play.Do("run 0.1");
 		Assert.Equal(0.0f, Play.At("Hinge").eulerAngles.y);
@@ -108,7 +113,7 @@ public class Level5Tests
 		Assert.Equal(Color.red, GameObject.Find("DisplayA").renderer.material.color);
 		Assert.Equal(Color.red, GameObject.Find("DoorLightA").renderer.material.color);
 		Play.AssertAt("LeverA", 4.0f, 6.8f, -11.95f);
-		Assert.InRange(Play.At("Water").position.y, 0.0f, 0.05f);
+		Play.AssertAt("Water", 2.0f, -3.0f, 1.0f);
 
 		Play.Do("enter PlayerController Exit", "run 2");
 		Assert.Equal(0.0f, Play.At("Hinge").eulerAngles.y);

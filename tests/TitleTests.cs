@@ -24,15 +24,15 @@ public class TitleTests
 		Host.Start();
 		Play.Do("key Escape", "run 4.1");
 		Assert.Equal(0.0f, GameObject.Find("Fade").guiTexture.color.a);
-		Assert.InRange(Play.At("Light").eulerAngles.x, 50.0f, 52.0f);
-		// Past 90 degrees the x angle reads back as 180 - angle.
-		Play.Do("run 6");
-		Assert.InRange(Play.At("Light").eulerAngles.x, 36.0f, 50.0f);
-		Assert.Equal(180.0f, Play.At("Light").eulerAngles.y, 1);
-		Play.Do("run 1.5");
+		Assert.InRange(Play.At("Light").eulerAngles.x, 48.0f, 50.0f);
+		// The light turns down from 50 degrees, not over the top.
+		Play.Do("run 1.1");
 		Assert.InRange(Play.At("Light").eulerAngles.x, 34.0f, 35.0f);
-		Assert.InRange(GameObject.Find("Fade").guiTexture.color.a, 0.05f, 0.5f);
-		Play.Do("run 4");
+		Assert.Equal(0.0f, Play.At("Light").eulerAngles.y, 1);
+		Play.Do("run 1");
+		Assert.InRange(Play.At("Light").eulerAngles.x, 34.0f, 35.0f);
+		Assert.InRange(GameObject.Find("Fade").guiTexture.color.a, 0.2f, 0.35f);
+		Play.Do("run 3.1");
 		Assert.Equal(2, Application.loadedLevel);
 
 		Host.Start();
