@@ -20,7 +20,8 @@ public class ScreenFade : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The fade-out ignores pause and runs on unscaled time, so it still runs while the menu is open.
+		// The fade-out ignores pause and runs on unscaled time, so it still runs while the menu is
+		// open.
 		if( bFadeOut )
 		{
 			fAlpha += Time.unscaledDeltaTime;
