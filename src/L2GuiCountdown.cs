@@ -163,18 +163,18 @@ public class L2GuiCountdown : MonoBehaviour
 	/// </summary>
 	void ToggleCamera()
 	{
-		MouseLook m1 = (MouseLook) GameObject.Find("PlayerController").GetComponent("MouseLook");
-		MouseLook m2 = (MouseLook) GameObject.Find("Main Camera").GetComponent("MouseLook");
+		MouseLook pc = (MouseLook) GameObject.Find("PlayerController").GetComponent("MouseLook");
+		MouseLook cam = (MouseLook) GameObject.Find("Main Camera").GetComponent("MouseLook");
 		
 		if(bShowMenu)
 		{
-			m1.enabled = false;
-			m2.enabled = false;
+			pc.enabled = false;
+			cam.enabled = false;
 		}
 		else
 		{
-			m1.enabled = true;
-			m2.enabled = true;
+			pc.enabled = true;
+			cam.enabled = true;
 		}
 		
 		// After completion the timer is negative, so opening or closing the menu also triggers a

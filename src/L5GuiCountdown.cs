@@ -145,12 +145,12 @@ public class L5GuiCountdown : MonoBehaviour
 	private void ToggleCamera()
 	{
 		GameObject oRig = GameObject.Find("PlayerController");
-		GameObject oBehind = GameObject.Find("Main Camera");
+		GameObject oCamera = GameObject.Find("Main Camera");
 		
 		MouseLook moRig = (MouseLook) oRig.GetComponent("MouseLook");
-		MouseLook moBehind = (MouseLook) oBehind.GetComponent("MouseLook");
+		MouseLook moCamera = (MouseLook) oCamera.GetComponent("MouseLook");
 		moRig.enabled = !bShowMenu;
-		moBehind.enabled = !bShowMenu;
+		moCamera.enabled = !bShowMenu;
 
 		if (iTimer < 0) {
 			L5ScreenFade.StartFadeOut ();

@@ -135,13 +135,13 @@ public class Term1LiftA : MonoBehaviour {
 	public static void ToggleActiveTerminal()
 	{
 		bActiveLiftIsA = !bActiveLiftIsA;
-		int iNum = 1;
+		int iDirection = 1;
 
 		if (bActiveLiftIsA)
 		{
 			// The active-terminal light moves down 2.75 units when A becomes active and up when B
 			// does. Toggling an even number of times brings it back to where it started.
-			iNum = -1;
+			iDirection = -1;
 			GameObject.Find("Monitor1").renderer.material.SetTexture("_MainTex", (Texture) Resources.Load("LiftGreen", typeof(Texture)));
 			GameObject.Find("Monitor2").renderer.material.SetTexture("_MainTex", (Texture) Resources.Load("LiftRed", typeof(Texture)));
 		}
@@ -150,7 +150,7 @@ public class Term1LiftA : MonoBehaviour {
 			GameObject.Find("Monitor1").renderer.material.SetTexture("_MainTex", (Texture) Resources.Load("LiftRed", typeof(Texture)));
 			GameObject.Find("Monitor2").renderer.material.SetTexture("_MainTex", (Texture) Resources.Load("LiftGreen", typeof(Texture)));
 		}
-		GameObject.Find("ActiveTerminalLight").transform.Translate( new Vector3(0, 2.75f * iNum, 0) );
+		GameObject.Find("ActiveTerminalLight").transform.Translate( new Vector3(0, 2.75f * iDirection, 0) );
 	}
 
 }

@@ -24,21 +24,21 @@ public class TriggerMonitor : MonoBehaviour {
 	    iOccupants++;
 	    gameObject.audio.Play();
 	    
-	    string sLightGuts = string.Empty;
-	    string sPointLights = string.Empty;
+	    string sSpotlight = string.Empty;
+	    string sPointLight = string.Empty;
 		
 		
 	    // The button is identified by its object name, so renaming it in the scene stops it from
 	    // working.
 	    if( gameObject.name == "RightComputerControlButton" )
 	    {
-		    sLightGuts = "RScreenSpotlight";
-		    sPointLights = "RScreenPointlight";
+		    sSpotlight = "RScreenSpotlight";
+		    sPointLight = "RScreenPointlight";
 	    }
 	    else if( gameObject.name == "LeftComputerControlButton" )
 	    {
-		    sLightGuts = "LScreenSpotlight";
-		    sPointLights = "LScreenPointlight";
+		    sSpotlight = "LScreenSpotlight";
+		    sPointLight = "LScreenPointlight";
 	    }
 	    else
 	    {
@@ -47,16 +47,16 @@ public class TriggerMonitor : MonoBehaviour {
 	    }
 	    
 	    // Only the point light is checked for null; a missing spotlight throws on the next lines.
-	    GameObject lightGuts = GameObject.Find( sLightGuts );
-        GameObject pointLight = GameObject.Find( sPointLights );
+	    GameObject spotlight = GameObject.Find( sSpotlight );
+        GameObject pointLight = GameObject.Find( sPointLight );
 		
         if( pointLight == null )
         {
-            Debug.Log("NULL POINT LIGHT FOR: "+sPointLights);
+            Debug.Log("NULL POINT LIGHT FOR: "+sPointLight);
         }
 		
 	    // GuiCountdown wins the level when both spotlights are green.
-	    lightGuts.light.color = Color.green;
+	    spotlight.light.color = Color.green;
 	    pointLight.light.color = Color.green;
 	}
 	
@@ -68,19 +68,19 @@ public class TriggerMonitor : MonoBehaviour {
 		if( iOccupants > 0 )
 			return;
 		
-		string sLightGuts = string.Empty;
-		string sPointLights = string.Empty;
+		string sSpotlight = string.Empty;
+		string sPointLight = string.Empty;
 		
 		
 		if( gameObject.name == "RightComputerControlButton" )
 		{
-			sLightGuts = "RScreenSpotlight";
-			sPointLights = "RScreenPointlight";
+			sSpotlight = "RScreenSpotlight";
+			sPointLight = "RScreenPointlight";
 		}
 		else if( gameObject.name == "LeftComputerControlButton" )
 		{
-			sLightGuts = "LScreenSpotlight";
-			sPointLights = "LScreenPointlight";
+			sSpotlight = "LScreenSpotlight";
+			sPointLight = "LScreenPointlight";
 		}
 		else
 		{
@@ -88,10 +88,10 @@ public class TriggerMonitor : MonoBehaviour {
 			return;
 		}
 		
-		GameObject lightGuts = GameObject.Find( sLightGuts );
-        GameObject pointLight = GameObject.Find(sPointLights);
+		GameObject spotlight = GameObject.Find( sSpotlight );
+        GameObject pointLight = GameObject.Find(sPointLight);
 		
-		lightGuts.light.color = Color.red;
+		spotlight.light.color = Color.red;
         pointLight.light.color = Color.red;
 	}
 	
