@@ -93,8 +93,7 @@ public class L4DoorController : MonoBehaviour
 		// per second.
 		if (Mathf.Abs((fClosedHeight-fOpenHeight) - door.transform.position.y) > 0.1)
 		{
-			Vector3 vElevator = door.transform.position;
-			if (vElevator.y < (fClosedHeight-fOpenHeight))
+			if (door.transform.position.y < (fClosedHeight-fOpenHeight))
 			{
 				door.transform.Translate(new Vector3(0.0f, 1.0f*Time.deltaTime/3.0f, 0.0f));
 			}

@@ -108,7 +108,7 @@ public class L5SwitchTrigger : MonoBehaviour {
 			case SwitchState.SWITCH_COOLDOWN:
 				// The lever sinks at 0.5/3 units per second, so over the 3-second cooldown it
 				// drops by the 0.5 it was raised.
-				goLever.transform.Translate (new Vector3(0f, -0.5f * Time.deltaTime/3, 0));
+				goLever.transform.Translate (new Vector3(0f, -0.5f * Time.deltaTime/MaxDelay, 0));
 				if (ReduceDelayExpired(sPanelID))
 				{
 					goDisplay.renderer.material.color = Color.red;
